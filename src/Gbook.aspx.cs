@@ -1,0 +1,52 @@
+using System;
+using System.Web;
+using System.Web.SessionState;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.HtmlControls;
+using System.Data.SqlClient;
+using System.Data.OleDb;
+
+namespace galriLor
+{
+	/// <summary>
+	/// Gbook 的摘要说明。
+	/// </summary>
+	public class Gbook : System.Web.UI.Page
+	{
+		protected System.Web.UI.WebControls.PlaceHolder PlaceHolder1;
+		public Security s = new Security();
+		private void Page_Load(object sender, System.EventArgs e)
+		{
+			string FileName="UserControls/GB.ascx";		
+			Security b = new Security();
+			if(Request.QueryString["p"]!=null)
+			{
+				FileName="UserControls/"+b.DecryptQueryString(Request.QueryString["p"])+".ascx";
+			}
+			System.Web.UI.Control c = LoadControl(FileName);
+			PlaceHolder1.Controls.Add(c); 
+		}
+		
+		#region Web 窗体设计器生成的代码
+		override protected void OnInit(EventArgs e)
+		{
+			//
+			// CODEGEN: 该调用是 ASP.NET Web 窗体设计器所必需的。
+			//
+			InitializeComponent();
+			base.OnInit(e);
+		}
+		
+		/// <summary>
+		/// 设计器支持所需的方法 - 不要使用代码编辑器修改
+		/// 此方法的内容。
+		/// </summary>
+		private void InitializeComponent()
+		{    
+			this.Load += new System.EventHandler(this.Page_Load);
+
+		}
+		#endregion
+	}
+}
