@@ -47,7 +47,7 @@ namespace WebControlForLcy
 
 		protected override void Render(HtmlTextWriter writer)
 		{
-			int pages = (RecordCount + PageSize - 1) / PageSize;
+			int pages = Math.Max(1, (RecordCount + PageSize - 1) / PageSize);
 			writer.Write("共" + RecordCount + "条 第" + CurrentPageIndex + "/" + pages + "页");
 			for (int i = 1; i <= pages; i++)
 			{

@@ -1,0 +1,16 @@
+<%@ Page language="c#" Codebehind="ProdGood.aspx.cs" AutoEventWireup="false" Inherits="galriLor.ProdGood" %>
+<%@ Register TagPrefix="uc" TagName="Top" Src="UserControls/Top.ascx" %>
+<%@ Register TagPrefix="lcy" Namespace="WebControlForLcy" Assembly="galriLor" %>
+<html>
+<head><meta http-equiv="Content-Type" content="text/html; charset=utf-8"><title>精品推荐</title></head>
+<body>
+<form id="Form1" method="post" runat="server">
+<uc:Top id="Top1" runat="server" />
+<h3>精品推荐</h3>
+<asp:DataList id="DataList1" runat="server" RepeatColumns="4">
+<ItemTemplate><a href='ProdShow.aspx?ProdId=<%# Eval("ProdId") %>'><img src='<%# GetImage(Eval("Simg").ToString()) %>' border="0"><br><%# Eval("ProdName") %></a><br>价格：<%# Eval("PriceList") %></ItemTemplate>
+</asp:DataList>
+<lcy:AspNetPager id="AspNetPager1" runat="server" />
+</form>
+</body>
+</html>
