@@ -7,7 +7,7 @@ here=$(cd "$(dirname "$0")" && pwd)
 root=$(cd "${WEBROOT:-$here/src}" && pwd)
 port=${PORT:-8080}
 fcgi=${FCGI_PORT:-$((port + 1))}
-[ -f "$root/App_Data/galriLor.db" ] || sqlite3 "$root/App_Data/galriLor.db" < "$root/App_Data/galriLor.sql" > /dev/null
+[ -f "$root/App_Data/galriLor.db" ] || sqlite3 "$root/App_Data/galriLor.db" < "$root/App_Data/galriLor.sql"
 work=$(mktemp -d)
 chmod 777 "$work"
 cat > "$work/nginx.conf" <<CONF

@@ -18,7 +18,7 @@ namespace System.Data.OleDb
 		public OleDbConnection(string connectionString)
 		{
 			Match m = Regex.Match(connectionString, "Data Source=([^;]*)", RegexOptions.IgnoreCase);
-			Inner = new SqliteConnection("Data Source=" + m.Groups[1].Value + ";Version=3");
+			Inner = new SqliteConnection("Data Source=" + m.Groups[1].Value + ";Version=3;Journal Mode=Wal");
 		}
 
 		public void Open() { Inner.Open(); }

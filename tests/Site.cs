@@ -101,6 +101,22 @@ namespace galriLor.Tests
             return id;
         }
 
+        /// <summary>A member with the password pw123.</summary>
+        public void Member(string userId, string userName = "会员甲")
+        {
+            Sql("INSERT INTO UserMain (UserId,UserName,UserPassword,UserMail,Address,ZipCode,HomePhone,Mobile,RegTime) VALUES (@p0,@p1,'pw123','m@shop.example','北京路1号','100000','010-123','139','2026-01-01 10:00:00')", userId, userName);
+        }
+
+        /// <summary>A browser logged in as a new member.</summary>
+        public Browser LoggedIn(string userId)
+        {
+            Member(userId);
+            var b = Browser();
+            b.Get("Login.aspx");
+            b.Submit("LoginLinkButton", ("UserIdText", userId), ("Pwd", "pw123"));
+            return b;
+        }
+
         public Browser Browser() { return new Browser(BaseUrl); }
 
         public void Dispose()
@@ -221,7 +237,7 @@ namespace galriLor.Tests
         /// <summary>The text of the element with the given id (ends with it).</summary>
         public string Text(string id)
         {
-            Match m = Regex.Match(Html, "<(\\w+)[^>]*id=\"(?:[^\"]*_)?" + Regex.Escape(id) + "\"[^>]*>(.*?)</\\1>", RegexOptions.Singleline);
+            Match m = Regex.Match(Html, "<(\\w+)[^>]*id=\"(?:[^\"]*_)?" + Regex.Escape(id) + "(?:_\\d+)?\"[^>]*>(.*?)</\\1>", RegexOptions.Singleline);
             Assert.True(m.Success, "no element " + id + " on " + Url);
             return WebUtility.HtmlDecode(Regex.Replace(m.Groups[2].Value, "<[^>]*>", "")).Trim();
         }
@@ -229,7 +245,7 @@ namespace galriLor.Tests
         /// <summary>The value of the input with the given id (ends with it).</summary>
         public string Value(string id)
         {
-            Match m = Regex.Match(Html, "<input[^>]*id=\"(?:[^\"]*_)?" + Regex.Escape(id) + "\"[^>]*>");
+            Match m = Regex.Match(Html, "<input[^>]*id=\"(?:[^\"]*_)?" + Regex.Escape(id) + "(?:_\\d+)?\"[^>]*>");
             Assert.True(m.Success, "no input " + id + " on " + Url);
             return Attributes(m.Value).GetValueOrDefault("value", "");
         }

@@ -1,5 +1,4 @@
 -- galriLor database: the tables the code reads and writes. run.sh makes App_Data/galriLor.db from this file when it is missing.
-PRAGMA journal_mode=WAL;
 CREATE TABLE UserMain (id INTEGER PRIMARY KEY AUTOINCREMENT, UserId TEXT, UserName TEXT, UserPassword TEXT, UserMail TEXT, Address TEXT, ZipCode TEXT, HomePhone TEXT, UserQQ TEXT, UserMSN TEXT, Country TEXT, Province TEXT, City TEXT, Birthday TEXT, Mobile TEXT, Sex TEXT, ReMark TEXT, RegTime DATETIME, LoginTime DATETIME, UserRate TEXT DEFAULT '1');
 CREATE TABLE ShopCard (ItemID INTEGER PRIMARY KEY AUTOINCREMENT, CardID TEXT, ProdId TEXT, Price DECIMAL, ShopSum INT, ShopTime DATETIME);
 CREATE TABLE ProdMain (ProdNum INTEGER PRIMARY KEY AUTOINCREMENT, ProdId TEXT, ProdName TEXT, Model TEXT, PriceList DECIMAL, PriceOrigin DECIMAL, ProdDisc TEXT, MemoSpec TEXT, Class1 TEXT, Class2 TEXT, TuiJian TEXT, tejia TEXT, AddTime DATETIME, Simg TEXT, Bimg TEXT, IsShow TEXT, ReadSum INT DEFAULT 0);

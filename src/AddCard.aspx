@@ -1,0 +1,1 @@
+<%@ Page language="c#" Codebehind="AddCard.aspx.cs" AutoEventWireup="false" Inherits="galriLor.AddCard" %>

@@ -1,0 +1,1 @@
+<%@ Page language="c#" Codebehind="AddFav.aspx.cs" AutoEventWireup="false" Inherits="galriLor.AddFav" %>

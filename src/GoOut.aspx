@@ -1,0 +1,1 @@
+<%@ Page language="c#" Codebehind="GoOut.aspx.cs" AutoEventWireup="false" Inherits="galriLor.GoOut" %>
