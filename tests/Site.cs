@@ -117,6 +117,15 @@ namespace galriLor.Tests
             return b;
         }
 
+        /// <summary>A browser signed in to the back office with the default account.</summary>
+        public Browser Admin()
+        {
+            var b = Browser();
+            b.Get("Admin/Login.aspx");
+            b.Submit("Submit1", ("t1", "admin"), ("t2", "admin888"), ("compcn", b.Text("Card")));
+            return b;
+        }
+
         public Browser Browser() { return new Browser(BaseUrl); }
 
         public void Dispose()
@@ -147,6 +156,14 @@ namespace galriLor.Tests
         public string Get(string path)
         {
             return Read(http.GetAsync(path).Result);
+        }
+
+        /// <summary>Opens the link whose text is given.</summary>
+        public string Follow(string text)
+        {
+            Match m = Regex.Match(Html, "<a[^>]*href=[\"']([^\"']*)[\"'][^>]*>" + Regex.Escape(text) + "</a>");
+            Assert.True(m.Success, "no link " + text + " on " + Url);
+            return Get(new Uri(Url, WebUtility.HtmlDecode(m.Groups[1].Value)).ToString());
         }
 
         private string Read(HttpResponseMessage response)
@@ -212,6 +229,18 @@ namespace galriLor.Tests
             }
             else content = new FormUrlEncodedContent(fields);
             return Read(http.PostAsync(new Uri(Url, action), content).Result);
+        }
+
+        /// <summary>Clicks the link (a grid command or a LinkButton) with the given text in the
+        /// table row that holds rowText.</summary>
+        public string Command(string rowText, string linkText, params (string name, object value)[] values)
+        {
+            string html = WebUtility.HtmlDecode(Html);
+            Match row = Regex.Matches(html, "<tr[^>]*>((?:(?!<tr).)*?)</tr>", RegexOptions.Singleline).FirstOrDefault(r => r.Value.Contains(rowText));
+            Assert.True(row != null, "no row " + rowText + " on " + Url);
+            Match link = Regex.Match(row.Value, @"__doPostBack\('([^']*)'[^>]*>" + Regex.Escape(linkText) + "<");
+            Assert.True(link.Success, "no " + linkText + " in row " + rowText);
+            return Submit(link.Groups[1].Value, values);
         }
 
         private static void SetField(List<KeyValuePair<string, string>> fields, string name, string value)

@@ -1,0 +1,1 @@
+<%@ Control language="c#" Codebehind="Limite.ascx.cs" AutoEventWireup="false" Inherits="galriLor.UserControls.Limite" %>
