@@ -50,7 +50,7 @@ namespace galriLor.Admin
 		public void Bind()
 		{
 			string f=GetFilePath();
-			System.IO.StreamReader sr=new System.IO.StreamReader(f,System.Text.Encoding.GetEncoding("GB2312"));
+			System.IO.StreamReader sr=new System.IO.StreamReader(f,System.Text.Encoding.UTF8);
 			string result=sr.ReadToEnd();
 			Content.Value=result;
 			sr.Close();	
@@ -60,7 +60,7 @@ namespace galriLor.Admin
 		{
 			string result=Server.HtmlDecode(Content.Value);
 			string Path=GetFilePath();
-			System.IO.StreamWriter sw=new System.IO.StreamWriter(Path,false,System.Text.Encoding.GetEncoding("GB2312"));
+			System.IO.StreamWriter sw=new System.IO.StreamWriter(Path,false,System.Text.Encoding.UTF8);
 			sw.Write(result);
 			sw.Close();
 			Response.Write("<script>alert('操作成功')</script>");

@@ -15,11 +15,11 @@ namespace galriLor.Admin
 	
 
 		/// <summary>
-		/// Page_Load does nothing here. The page's output comes from its markup, and ip is not set
-		/// in this class.
+		/// The page's output comes from its markup; ip shows the visitor's address.
 		/// </summary>
 		private void Page_Load(object sender, System.EventArgs e)
 		{
+			ip.Text=Request.UserHostAddress;
 		}
 
 		#region Web Form Designer generated code
