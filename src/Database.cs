@@ -60,12 +60,14 @@ namespace galriLor
 		}
 
         /// <summary>
-        /// 執行SQL指令。
+        /// 執行SQL指令，values依次代入指令中的?參數。
         /// </summary>
-		public bool SqlFunction(string sqlStr)
+		public bool SqlFunction(string sqlStr, params object[] values)
 		{   
 			OleDbConnection dbConnection = new OleDbConnection(m_dbConnection);   
 			OleDbCommand dbCommand = new OleDbCommand(sqlStr, dbConnection);   
+			foreach (object value in values)
+				dbCommand.Parameters.AddWithValue("?", value);
 		
 			try
 			{      

@@ -47,11 +47,13 @@ namespace System.Data.OleDb
 	{
 		private readonly SqliteCommand inner;
 		public OleDbConnection Connection;
+		public readonly OleDbParameterCollection Parameters;
 
 		public OleDbCommand(string sql, OleDbConnection connection)
 		{
 			Connection = connection;
 			inner = new SqliteCommand(OleDbConnection.ToSqlite(sql), connection.Inner);
+			Parameters = new OleDbParameterCollection(inner);
 		}
 
 		public int ExecuteNonQuery() { return inner.ExecuteNonQuery(); }
@@ -65,6 +67,21 @@ namespace System.Data.OleDb
 		public OleDbDataReader ExecuteReader() { return new OleDbDataReader(inner.ExecuteReader()); }
 		public OleDbDataReader ExecuteReader(CommandBehavior behavior) { return new OleDbDataReader(inner.ExecuteReader(behavior)); }
 		public void Dispose() { inner.Dispose(); }
+	}
+
+	public class OleDbParameterCollection
+	{
+		private readonly SqliteCommand command;
+
+		internal OleDbParameterCollection(SqliteCommand command) { this.command = command; }
+
+		// Jet binds parameters by position ("?"), so the name is not used.
+		public void AddWithValue(string parameterName, object value)
+		{
+			SqliteParameter parameter = new SqliteParameter();
+			parameter.Value = value;
+			command.Parameters.Add(parameter);
+		}
 	}
 
 	public class OleDbDataReader

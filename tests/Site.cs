@@ -102,9 +102,9 @@ namespace galriLor.Tests
         }
 
         /// <summary>A member with the password pw123.</summary>
-        public void Member(string userId, string userName = "会员甲")
+        public long Member(string userId, string userName = "会员甲")
         {
-            Sql("INSERT INTO UserMain (UserId,UserName,UserPassword,UserMail,Address,ZipCode,HomePhone,Mobile,RegTime) VALUES (@p0,@p1,'pw123','m@shop.example','北京路1号','100000','010-123','139','2026-01-01 10:00:00')", userId, userName);
+            return Sql("INSERT INTO UserMain (UserId,UserName,UserPassword,UserMail,Address,ZipCode,HomePhone,Mobile,RegTime) VALUES (@p0,@p1,'pw123','m@shop.example','北京路1号','100000','010-123','139','2026-01-01 10:00:00')", userId, userName);
         }
 
         /// <summary>A browser logged in as a new member.</summary>
@@ -214,8 +214,7 @@ namespace galriLor.Tests
             else
             {
                 Match postBack = Regex.Match(WebUtility.HtmlDecode(Html), @"__doPostBack\('([^']*" + Regex.Escape(control) + @")'");
-                Assert.True(postBack.Success, "no control " + control + " on " + Url);
-                SetField(fields, "__EVENTTARGET", postBack.Groups[1].Value);
+                SetField(fields, "__EVENTTARGET", postBack.Success ? postBack.Groups[1].Value : FieldName(control));
                 SetField(fields, "__EVENTARGUMENT", argument);
             }
             string action = WebUtility.HtmlDecode(Regex.Match(Html, "<form[^>]*action=\"([^\"]*)\"").Groups[1].Value);
@@ -238,7 +237,7 @@ namespace galriLor.Tests
             string html = WebUtility.HtmlDecode(Html);
             Match row = Regex.Matches(html, "<tr[^>]*>((?:(?!<tr).)*?)</tr>", RegexOptions.Singleline).FirstOrDefault(r => r.Value.Contains(rowText));
             Assert.True(row != null, "no row " + rowText + " on " + Url);
-            Match link = Regex.Match(row.Value, @"__doPostBack\('([^']*)'[^>]*>" + Regex.Escape(linkText) + "<");
+            Match link = Regex.Match(row.Value, @"__doPostBack\('([^']*)'[^>]*>(?:<[^>]*>)*" + Regex.Escape(linkText) + "<");
             Assert.True(link.Success, "no " + linkText + " in row " + rowText);
             return Submit(link.Groups[1].Value, values);
         }

@@ -71,6 +71,7 @@ namespace galriLor.Admin
 			switch(((System.Web.UI.WebControls.CommandEventArgs)(e)).CommandName.ToString())
 			{
 				case "Delete":	//删除
+					obj.SqlFunction("delete from ProdMain where ProdNum=?",Convert.ToInt32(DataGrid1.DataKeys[e.Item.ItemIndex]));
 					BindData();
 					break;
 				case "IsShow":			//切换上架状态	

@@ -136,6 +136,7 @@ namespace galriLor.Admin
 			switch(((CommandEventArgs) e).CommandName.ToString())
 			{
 				case "Delete":
+					obj.SqlFunction("delete from News where NewsID=?",Convert.ToInt32(DataGrid1.DataKeys[e.Item.ItemIndex]));
 					BindData();
 					break;
 				case "Edit":

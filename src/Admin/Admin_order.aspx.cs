@@ -108,6 +108,8 @@ namespace galriLor.Admin
 			switch(((CommandEventArgs) e).CommandName.ToString())
 			{
 				case "Delete":
+					obj.SqlFunction("delete from OrderDetail where OrderNum=?",OrderNum);
+					obj.SqlFunction("delete from OrderList where OrderNum=?",OrderNum);
 					BindData();
 					break;
 				case "Edit":
