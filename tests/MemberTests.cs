@@ -134,6 +134,8 @@ namespace galriLor.Tests
         public void ProfileIsEdited()
         {
             var b = site.LoggedIn("profileuser");
+            b.Get("User.aspx");
+            Assert.Contains("欢迎您，会员甲！请从上面的菜单选择", b.Html);
             b.Get("User.aspx?p=UserEdit1");
             Assert.Equal("北京路1号", b.Value("Address"));
             b.Submit("Button1", ("City", "杭州"));

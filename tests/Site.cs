@@ -232,14 +232,14 @@ namespace galriLor.Tests
 
         /// <summary>Clicks the link (a grid command or a LinkButton) with the given text in the
         /// table row that holds rowText.</summary>
-        public string Command(string rowText, string linkText, params (string name, object value)[] values)
+        public string Command(string rowText, string linkText)
         {
             string html = WebUtility.HtmlDecode(Html);
             Match row = Regex.Matches(html, "<tr[^>]*>((?:(?!<tr).)*?)</tr>", RegexOptions.Singleline).FirstOrDefault(r => r.Value.Contains(rowText));
             Assert.True(row != null, "no row " + rowText + " on " + Url);
             Match link = Regex.Match(row.Value, @"__doPostBack\('([^']*)'[^>]*>(?:<[^>]*>)*" + Regex.Escape(linkText) + "<");
             Assert.True(link.Success, "no " + linkText + " in row " + rowText);
-            return Submit(link.Groups[1].Value, values);
+            return Submit(link.Groups[1].Value);
         }
 
         private static void SetField(List<KeyValuePair<string, string>> fields, string name, string value)
