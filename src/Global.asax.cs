@@ -46,6 +46,7 @@ namespace galriLor
 
 		protected void Application_EndRequest(Object sender, EventArgs e)
 		{
+			if(Response.ContentType=="text/html")	//只加在页面后，不加到脚本和图片里
 			Response.Write("<table border=0' width='100%'><tr><td align='center' width='100%'>合作伙伴：<a href='www.partner.example'><font  color='red'>示例站点<font></a><br><br></td></tr></table>");
 		}
 

@@ -10,7 +10,7 @@
 <Columns>
 <asp:BoundColumn DataField="ClassName" HeaderText="名称" />
 <asp:BoundColumn DataField="Sort" HeaderText="排序" />
-<asp:ButtonColumn CommandName="Edit" Text="编辑" CausesValidation="false" />
+<asp:TemplateColumn><ItemTemplate><asp:LinkButton runat="server" CommandName="Edit" CausesValidation="false">编辑</asp:LinkButton></ItemTemplate></asp:TemplateColumn>
 <asp:TemplateColumn><ItemTemplate><asp:LinkButton id="LinkButton2" runat="server" CommandName="Delete" CausesValidation="false">删除</asp:LinkButton></ItemTemplate></asp:TemplateColumn>
 </Columns>
 </asp:DataGrid>

@@ -12,7 +12,7 @@
 <Columns>
 <asp:BoundColumn DataField="Title" HeaderText="标题" />
 <asp:TemplateColumn HeaderText="分类"><ItemTemplate><%# GetClass(Eval("ClassID").ToString()) %></ItemTemplate></asp:TemplateColumn>
-<asp:ButtonColumn CommandName="Edit" Text="编辑" CausesValidation="false" />
+<asp:TemplateColumn><ItemTemplate><asp:LinkButton runat="server" CommandName="Edit" CausesValidation="false">编辑</asp:LinkButton></ItemTemplate></asp:TemplateColumn>
 <asp:TemplateColumn><ItemTemplate><asp:LinkButton id="LinkButton2" runat="server" CommandName="Delete" CausesValidation="false">删除</asp:LinkButton></ItemTemplate></asp:TemplateColumn>
 </Columns>
 </asp:DataGrid>
