@@ -131,5 +131,18 @@ namespace galriLor.Tests
             b.Get("About.aspx");
             Assert.Contains("本店是一家网上商城", b.Html);
         }
+
+        [Fact]
+        public void PartnerFooterFollowsPagesButNotTheirScripts()
+        {
+            var http = new System.Net.Http.HttpClient();
+            http.DefaultRequestHeaders.Add("User-Agent", "Mozilla/5.0 (X11; Linux x86_64) AppleWebKit/537.36 (KHTML, like Gecko) Chrome/120.0 Safari/537.36");
+            string page = http.GetStringAsync(site.BaseUrl + "Reg_more.aspx").Result;
+            Assert.Contains("合作伙伴", page);
+            string script = System.Text.RegularExpressions.Regex.Match(page, "src=\"/shop/(WebResource.axd[^\"]*)\"").Groups[1].Value;
+            string js = http.GetStringAsync(site.BaseUrl + System.Net.WebUtility.HtmlDecode(script)).Result;
+            Assert.Contains("function", js);
+            Assert.DoesNotContain("合作伙伴", js);
+        }
     }
 }
