@@ -29,12 +29,12 @@ namespace galriLor
 		/// </summary>
 		/// <param name="sql"></param>
 		/// <returns></returns>
-        public bool Login(string sql)
+        public bool Login(string sql, params object[] values)
         {
             HttpContext currentContext = HttpContext.Current;
             Database obj = new Database();
             bool flag = false;
-            OleDbDataReader odr = obj.GetDataReader(sql);
+            OleDbDataReader odr = obj.GetDataReader(sql, values);
             if (odr.Read())
             {
                 currentContext.Session["UserId"] = odr["UserId"].ToString();

@@ -92,10 +92,13 @@ namespace galriLor
 		/// 傳回DataReader物件。
 		/// </summary>
 		/// <param name="selectCmd">sql查詢字串。</param>
-		public OleDbDataReader GetDataReader(string selectCmd)
+		/// <param name="values">依次代入查詢中的?參數。</param>
+		public OleDbDataReader GetDataReader(string selectCmd, params object[] values)
 		{   
 			OleDbConnection dbConnection = new OleDbConnection(m_dbConnection);   
 			OleDbCommand dbCommand = new OleDbCommand(selectCmd, dbConnection);
+			foreach (object value in values)
+				dbCommand.Parameters.AddWithValue("?", value);
 
 			try
 			{      

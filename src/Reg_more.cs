@@ -89,7 +89,7 @@ public class Reg_more : System.Web.UI.Page
                 string sql = "INSERT INTO UserMain (UserId,UserName,UserPassword,UserMail,Address,ZipCode,HomePhone,UserQQ,UserMSN,Country,Province,City,Birthday,Mobile,Sex,ReMark,RegTime,LoginTime) VALUES ('"+EscapeSql(UserId.Value)+"','"+EscapeSql(UserName.Value)+"','"+EscapeSql(UserPassword.Value)+"','"+EscapeSql(UserMail.Value)+"','"+EscapeSql(Address.Value)+"','"+EscapeSql(ZipCode.Value)+"','"+EscapeSql(HomePhone.Value)+"','"+EscapeSql(UserQQ.Value)+"','"+EscapeSql(UserMSN.Value)+"','"+EscapeSql(Country.Value)+"','"+EscapeSql(Province.Value)+"','"+EscapeSql(City.Value)+"','"+EscapeSql(Birthday.Value)+"','"+EscapeSql(Mobile.Value)+"','"+Sex+"','"+EscapeSql(ReMark.Value)+"','"+DateTime.Now+"','"+DateTime.Now+"')";
                 
                 obj.SqlFunction(sql);
-                new BLL().Login("select * from UserMain where UserId='" + EscapeSql(UserId.Value) + "'");
+                new BLL().Login("select * from UserMain where UserId=?", UserId.Value);
                 Response.Redirect("index.aspx");
             }
             else
