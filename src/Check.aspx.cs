@@ -107,7 +107,7 @@ namespace galriLor
 				arr = (ArrayList)Session["UserInfo"]; 		
 				if(arr.Count>0)
 				{
-					PayType.SelectedItem.Value=arr[0].ToString();
+					PayType.SelectedIndex=PayType.Items.IndexOf(PayType.Items.FindByText(arr[0].ToString()));
 					RecName.Value=arr[1].ToString();
 					RecPhone.Value=arr[2].ToString();
 					Mobile.Value=arr[3].ToString();

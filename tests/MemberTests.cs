@@ -128,6 +128,11 @@ namespace galriLor.Tests
             Assert.Contains("您的购物车中没有商品", b.Html);
             b.Get("User.aspx?p=MyOrder");
             Assert.Contains("| 50 |", b.Html);
+            b.Get("ProdShow.aspx?ProdId=" + tea);
+            b.Submit("AddBuy");
+            b.Submit("CheckButton");
+            b.Submit("OkButton");
+            Assert.Equal("邮局汇款", b.Text("PayType"));
         }
 
         [Fact]
