@@ -52,7 +52,7 @@ public class ProNews : System.Web.UI.Page
         }
         if (!IsPostBack)
         {
-            AspNetPager1.RecordCount = obj.RecordCount("SELECT top 10 count(ProdNum) FROM ProdMain where IsShow='1'");
+            AspNetPager1.RecordCount = Math.Min(10, obj.RecordCount("SELECT top 10 count(ProdNum) FROM ProdMain where IsShow='1'"));
             BindData();
 
         }

@@ -60,8 +60,11 @@ namespace galriLor.Tests
         {
             site.Product("最新上架的相机", 500, addTime: "2031-01-01 10:00:00");
             var b = site.Browser();
+            for (int i = 1; i <= 10; i++)
+                site.Product("新品" + i, 10, addTime: "2020-01-01 10:00:00");
             b.Get("ProNews.aspx");
             Assert.Contains("最新上架的相机", b.Text("DataList1"));
+            Assert.Contains("共10条", b.Html);
         }
 
         [Fact]
