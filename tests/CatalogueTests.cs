@@ -112,6 +112,11 @@ namespace galriLor.Tests
             shop.Get("ProdShow.aspx?ProdId=" + listed.Groups[1].Value);
             Assert.Equal("39", shop.Text("PriceList"));
             Assert.Contains("src=\"/shop/UserLoad/Bimg/" + listed.Groups[2].Value + "\"", shop.Html);
+            b.Get("Admin/EditShop.aspx?ProdNum=" + prodNum);
+            b.Submit("img");
+            b.Submit("ConfirmButton");
+            shop.Get("ProdShow.aspx?ProdId=" + listed.Groups[1].Value);
+            Assert.DoesNotContain("UserLoad/Bimg/", shop.Html);
 
             b.Command("上传的台灯", "上架");
             shop.Get("ProList.aspx?c1=" + top);

@@ -66,6 +66,7 @@ namespace galriLor.Admin
 		/// </summary>
 		private void InitializeComponent()
 		{    
+			this.img.Click += new System.Web.UI.ImageClickEventHandler(this.img_Click);
 			this.DropDownList1.SelectedIndexChanged += new System.EventHandler(this.DropDownList1_SelectedIndexChanged);
 			this.ConfirmButton.Click += new System.EventHandler(this.ConfirmButton_Click);
 			this.Return.Click += new System.EventHandler(this.Return_Click);
@@ -240,6 +241,13 @@ namespace galriLor.Admin
 			if(TuiJian=="1")
 				str="<font color=red>是</font>";
 			return str;
+		}
+		//--删除图片
+		private void img_Click(object sender, System.Web.UI.ImageClickEventArgs e)
+		{
+			this.ViewState["Simg"]="";
+			this.ViewState["Bimg"]="";
+			ShowImg();
 		}
 		//--返回
 		private void Return_Click(object sender, System.EventArgs e)
