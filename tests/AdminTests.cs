@@ -48,6 +48,9 @@ namespace galriLor.Tests
             var b = site.Admin();
             b.Get("Admin/AddAdmin.aspx");
             Assert.Equal("admin", b.Value("UserName"));
+            b.Submit("Rebutton");
+            Assert.EndsWith("/Admin/Main.aspx", b.Url.AbsolutePath);
+            b.Get("Admin/AddAdmin.aspx");
             b.Submit("OkImageButton", ("UserName", "boss"), ("Pwd", "s3cret"), ("ComPwd", "s3cret"));
             Assert.Contains("操作成功", b.Html);
             Assert.DoesNotContain("s3cret", File.ReadAllText(Path.Combine(site.Root, "Xml", "config.config")));

@@ -48,6 +48,7 @@ namespace galriLor.Admin
 		/// </summary>
 		private void InitializeComponent()
 		{    
+			this.Rebutton.Click += new System.EventHandler(this.Rebutton_Click);
 			this.OkImageButton.Click += new System.Web.UI.ImageClickEventHandler(this.OkImageButton_Click);
 			this.Load += new System.EventHandler(this.Page_Load);
 		}
@@ -74,6 +75,14 @@ namespace galriLor.Admin
 				Set1.WriteXml(Path);
 			}
 			Response.Write(Tool.java_jump_page("操作成功!",Page.Request.RawUrl));
+		}
+		//--返回
+		private void Rebutton_Click(object sender, System.EventArgs e)
+		{
+			string url="Main.aspx";
+			if(ViewState["Path"]!=null)
+				url=Convert.ToString(ViewState["Path"]);
+			Response.Redirect(url);
 		}
 	}
 }
