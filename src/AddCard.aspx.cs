@@ -4,6 +4,7 @@ namespace galriLor
 	using System.Web;
 	using System.Web.UI.WebControls;
 	using System.Web.UI.HtmlControls;
+	using System.Data.OleDb;
 
 	/// <summary>
 	///		AddCard 的摘要说明。
@@ -23,7 +24,11 @@ namespace galriLor
 			string CardID=SqlSafe(bll.GetCardID());
 			string ProdId=SqlSafe(this.Page.Request.QueryString["ProdId"]);
 			int ShopSum=1;
-			decimal Price=Convert.ToDecimal(this.Page.Request["Price"]);
+			decimal Price=0;	//价格取商品表里的现价
+			OleDbDataReader dr=obj.GetDataReader("select PriceList from ProdMain where ProdId=?",this.Page.Request.QueryString["ProdId"]);
+			if(dr.Read())
+				Price=Convert.ToDecimal(dr["PriceList"]);
+			dr.Close();
 			string sqlStr="";
 			if(obj.IsExist("select ItemID from ShopCard where ProdId='"+ProdId+"' and CardID='"+CardID+"'"))
 			{

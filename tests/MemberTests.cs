@@ -57,11 +57,12 @@ namespace galriLor.Tests
         [Fact]
         public void VisitorCartAddsChangesRemovesAndTotals()
         {
-            string apple = site.Product("购物车苹果", 3), pear = site.Product("购物车鸭梨", 2.5m);
+            string apple = site.Product("购物车苹果", 3), pear = site.Product("购物车鸭梨", 2);
             var b = site.Browser();
             b.Get("ProdShow.aspx?ProdId=" + apple);
             b.Submit("AddBuy");
             b.Get("ProdShow.aspx?ProdId=" + pear);
+            site.Sql("UPDATE ProdMain SET PriceList=2.5 WHERE ProdId=@p0", pear);
             b.Submit("AddBuy");
             Assert.Contains("购物车鸭梨", b.Html);
             Assert.Equal("5.5", b.Text("lblTotal"));
