@@ -75,7 +75,7 @@ namespace galriLor
             }
             else
             {
-                string str = DateTime.Now.ToString("yyyy-mm-dd hh:MM:ss");
+                string str = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + " " + currentContext.Session.SessionID;
                 id = str;
                 currentContext.Session["CardID"] = str;
             }

@@ -72,6 +72,14 @@ namespace galriLor.Tests
             b.Submit("UpButton", ("ctl02$Remove", "on"));
             Assert.DoesNotContain("购物车鸭梨", b.Html);
             Assert.Equal("12", b.Text("lblTotal"));
+
+            // two new visitors put goods in their carts in the same second
+            var one = site.Browser();
+            var two = site.Browser();
+            while (System.DateTime.Now.Millisecond > 200) System.Threading.Thread.Sleep(10);
+            System.Threading.Tasks.Parallel.Invoke(() => one.Get("AddCard.aspx?ProdId=" + apple), () => two.Get("AddCard.aspx?ProdId=" + pear));
+            Assert.DoesNotContain("购物车鸭梨", one.Html);
+            Assert.DoesNotContain("购物车苹果", two.Html);
         }
 
         [Fact]
