@@ -90,7 +90,7 @@ namespace galriLor
             //存放xml文件地址
             string xmlstyle = HttpContext.Current.Request.PhysicalApplicationPath + "Xml\\config.config";
             //自动关闭流
-            using (FileStream xmlshop = new FileStream(xmlstyle, System.IO.FileMode.Open))
+            using (FileStream xmlshop = new FileStream(xmlstyle, System.IO.FileMode.Open, FileAccess.Read, FileShare.Read))
             {
                 try//抓住文件的异常。
                 {
@@ -125,7 +125,7 @@ namespace galriLor
             //存放xml文件地址
             string xmlstyle = HttpContext.Current.Request.PhysicalApplicationPath + "Xml\\config.config";
             //自动关闭流
-            using (FileStream xmlshop = new FileStream(xmlstyle, System.IO.FileMode.Open))
+            using (FileStream xmlshop = new FileStream(xmlstyle, System.IO.FileMode.Open, FileAccess.Read, FileShare.Read))
             {
                 try//抓住文件的异常。
                 {

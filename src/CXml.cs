@@ -23,7 +23,7 @@ namespace galriLor
 			//存放xml文件地址
 			string xmladmin=HttpContext.Current.Request.PhysicalApplicationPath+"Xml\\config.config";
 			//自动关闭流
-			using(FileStream xmlshop=new FileStream(xmladmin,System.IO.FileMode.Open))
+			using(FileStream xmlshop=new FileStream(xmladmin,System.IO.FileMode.Open,FileAccess.Read,FileShare.Read))
 			{
 				 try//抓住文件的异常。
 				{

@@ -34,6 +34,12 @@ namespace galriLor.Tests
             b.Get("Admin/admin_left.aspx");
             Assert.Equal("127.0.0.1", b.Text("ip"));
 
+            // several sign-ins at once all read the settings
+            var many = Enumerable.Range(0, 20).Select(i => site.Browser()).ToList();
+            foreach (var each in many) each.Get("Admin/Login.aspx");
+            System.Threading.Tasks.Parallel.ForEach(many, each => each.Submit("Submit1", ("t1", "admin"), ("t2", "admin888"), ("compcn", each.Text("Card"))));
+            Assert.All(many, each => Assert.EndsWith("/Admin/Main.aspx", each.Url.AbsolutePath));
+
             var member = site.Browser();
             member.Get("Login.aspx");
             member.Submit("LoginLinkButton", ("UserIdText", "oldcartuser"), ("Pwd", "pw123"));
@@ -87,6 +93,9 @@ namespace galriLor.Tests
             b.Submit("OkImageButton", ("DropDownList1", "skin3"));
             b.Get("Admin/AddStyle.aspx");
             Assert.Equal("当前为风格3", b.Text("Label1"));
+            var admins = Enumerable.Range(0, 20).Select(i => site.Admin()).ToList();
+            System.Threading.Tasks.Parallel.ForEach(admins, each => each.Get("Admin/AddStyle.aspx"));
+            Assert.All(admins, each => Assert.Equal("当前为风格3", each.Text("Label1")));
             byte[] skin3 = File.ReadAllBytes(Path.Combine(site.Root, "images", "skin3", "logo.gif"));
             byte[] shown = new System.Net.Http.HttpClient().GetByteArrayAsync(site.BaseUrl + "images/skin/logo.gif").Result;
             Assert.Equal(skin3, shown.Take(skin3.Length));
