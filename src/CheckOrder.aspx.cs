@@ -69,6 +69,8 @@ namespace galriLor
 		{	
 					ArrayList arr=new ArrayList();
 					arr=(ArrayList)Session["UserInfo"];			//购物车临时信息
+					if(arr==null||arr.Count<9)		//还没在结账页提交收货信息和付款方式
+						Response.Redirect("Check.aspx");
 					if(arr.Count>0)
 					{
 						PayType.Text=arr[0].ToString();

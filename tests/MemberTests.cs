@@ -123,6 +123,8 @@ namespace galriLor.Tests
             b.Submit("AddBuy");
             b.Submit("UpButton", ("sum", "2"));
             b.Submit("CheckButton");
+            b.Get("CheckOrder.aspx");
+            Assert.EndsWith("/Check.aspx", b.Url.AbsolutePath);
             Assert.Equal("新会员", b.Value("RecName"));
             Assert.Equal("上海路2号", b.Value("RecAddress"));
             Assert.Equal("40", b.Text("ShopAllPrice"));
