@@ -46,8 +46,8 @@ namespace galriLor
 
 		protected void Application_EndRequest(Object sender, EventArgs e)
 		{
-			if(Response.ContentType=="text/html")	//只加在页面后，不加到脚本和图片里
-			Response.Write("<table border=0' width='100%'><tr><td align='center' width='100%'>合作伙伴：<a href='www.partner.example'><font  color='red'>示例站点<font></a><br><br></td></tr></table>");
+			if(Response.ContentType=="text/html"&&Response.StatusCode==200)	//只加在页面后，不加到转向、脚本和图片里
+			Response.Write("<table border='0' width='100%'><tr><td align='center' width='100%'>合作伙伴：<a href='http://www.partner.example'><font  color='red'>示例站点</font></a><br><br></td></tr></table>");
 		}
 
 		protected void Application_AuthenticateRequest(Object sender, EventArgs e)

@@ -141,7 +141,7 @@ namespace galriLor.Tests
             var http = new System.Net.Http.HttpClient();
             http.DefaultRequestHeaders.Add("User-Agent", "Mozilla/5.0 (X11; Linux x86_64) AppleWebKit/537.36 (KHTML, like Gecko) Chrome/120.0 Safari/537.36");
             string page = http.GetStringAsync(site.BaseUrl + "Reg_more.aspx").Result;
-            Assert.Contains("合作伙伴", page);
+            Assert.Contains("合作伙伴：<a href='http://www.partner.example'><font  color='red'>示例站点</font></a>", page);
             string script = System.Text.RegularExpressions.Regex.Match(page, "src=\"/shop/(WebResource.axd[^\"]*)\"").Groups[1].Value;
             string js = http.GetStringAsync(site.BaseUrl + System.Net.WebUtility.HtmlDecode(script)).Result;
             Assert.Contains("function", js);
