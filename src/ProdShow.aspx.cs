@@ -76,7 +76,7 @@ namespace galriLor
 				PriceList.Text=dr["PriceList"].ToString();
 				ProdDisc.Text=dr["ProdDisc"].ToString();
 				MemoSpec.Text=dr["MemoSpec"].ToString();
-				ProImg.Src=Request.ApplicationPath+GetImage(dr["Bimg"].ToString());
+				ProImg.Src=Request.ApplicationPath.TrimEnd('/')+GetImage(dr["Bimg"].ToString());
 				this.ViewState["PriceList"]=dr["PriceList"].ToString();   //促销价
 
 			}

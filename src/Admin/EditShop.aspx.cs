@@ -38,8 +38,8 @@ namespace galriLor.Admin
 
 			//--设置压缩比
 			AspUpImage1.ZipRate=120;
-			AspUpImage1.OldSavePath=Request.ApplicationPath+"/UserLoad/Bimg";
-			AspUpImage1.NewSavePath=Request.ApplicationPath+"/UserLoad/Simg";
+			AspUpImage1.OldSavePath=Request.ApplicationPath.TrimEnd('/')+"/UserLoad/Bimg";
+			AspUpImage1.NewSavePath=Request.ApplicationPath.TrimEnd('/')+"/UserLoad/Simg";
 			if(Request.QueryString["ProdNum"]!=null)
 				ProdNum=Request.QueryString["ProdNum"];
 			if (!IsPostBack)
@@ -139,7 +139,7 @@ namespace galriLor.Admin
 		{
 			if(this.ViewState["Simg"]!=null&&Convert.ToString(this.ViewState["Simg"])!="")
 			{
-				img.ImageUrl=Request.ApplicationPath+"/UserLoad/Simg/"+this.ViewState["Simg"].ToString();
+				img.ImageUrl=Request.ApplicationPath.TrimEnd('/')+"/UserLoad/Simg/"+this.ViewState["Simg"].ToString();
                 img.Visible = true;
                 AspUpImage1.Visible = false;
 			}
