@@ -55,7 +55,7 @@ public class ProList : System.Web.UI.Page
 
         if (!IsPostBack)
         {
-            string pcount_sql = "";
+            string pcount_sql = "SELECT count(ProdNum) FROM ProdMain where IsShow='1'";
             if (Class1 != "")
             {
                 pcount_sql = "SELECT count(ProdNum) FROM ProdMain where Class1='" + EscapeSql(Class1) + "' and IsShow='1'";
@@ -72,7 +72,7 @@ public class ProList : System.Web.UI.Page
     }
     public void BindData()
     {
-        string sql = "";
+        string sql = "SELECT * FROM ProdMain where IsShow='1' order by AddTime desc";
         if (Class1 != "")
         {
             sql = "SELECT * FROM ProdMain where Class1='" + EscapeSql(Class1) + "' and IsShow='1' order by AddTime desc";
