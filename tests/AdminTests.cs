@@ -108,12 +108,12 @@ namespace galriLor.Tests
             b.Get("Admin/AddHtml.aspx?Title=About.aspx");
             string html = System.Net.WebUtility.HtmlDecode(System.Text.RegularExpressions.Regex.Match(b.Html, "<textarea[^>]*>(.*?)</textarea>", System.Text.RegularExpressions.RegexOptions.Singleline).Groups[1].Value).TrimStart('\r', '\n');
             Assert.Contains("本店是一家网上商城", html);
-            b.Submit("ConfirmLinkButton1", ("Content", html.Replace("</h3>", "</h3>\n<p>新增的中文段落</p>")));
+            b.Submit("ConfirmLinkButton1", ("Content", html.Replace("</h3>", "</h3>\n<p>新增的中文段落 &amp; 说明</p>")));
             Assert.Contains("操作成功", b.Html);
             // Mono sees the changed page after a moment and compiles it again.
             for (int i = 0; i < 50 && !b.Get("About.aspx").Contains("新增的中文段落"); i++)
                 System.Threading.Thread.Sleep(200);
-            Assert.Contains("<p>新增的中文段落</p>", b.Html);
+            Assert.Contains("<p>新增的中文段落 &amp; 说明</p>", b.Html);
             Assert.Contains("本店是一家网上商城", b.Html);
         }
 

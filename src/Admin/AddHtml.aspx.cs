@@ -21,7 +21,7 @@ namespace galriLor.Admin
 			q=Request.QueryString["Title"];		
 			if (!IsPostBack)
 			{
-				Info.Text="如果想对<b><font color=#ff0000>"+Request.QueryString["title"]+"</font></B>文件进行操作，请确保该文件有写入权限，并且要熟悉html语法。建议您用可视化工具进行编辑。<br><b><font color=#ff0000>警告</font></b>：不恰当的操作会导致程序不能正常运行!";
+				Info.Text="如果想对<b><font color=#ff0000>"+Server.HtmlEncode(Request.QueryString["title"])+"</font></B>文件进行操作，请确保该文件有写入权限，并且要熟悉html语法。建议您用可视化工具进行编辑。<br><b><font color=#ff0000>警告</font></b>：不恰当的操作会导致程序不能正常运行!";
 				Bind();
 			}
 		}
@@ -58,7 +58,7 @@ namespace galriLor.Admin
 
 		private void ConfirmLinkButton1_Click(object sender, System.EventArgs e)
 		{
-			string result=Server.HtmlDecode(Content.Value);
+			string result=Content.Value;
 			string Path=GetFilePath();
 			System.IO.StreamWriter sw=new System.IO.StreamWriter(Path,false,System.Text.Encoding.UTF8);
 			sw.Write(result);
