@@ -87,6 +87,8 @@ namespace galriLor.Tests
         {
             long top = site.Sql("INSERT INTO ShopClass (ClassName,Sort,ParentID) VALUES ('灯具',1,0)");
             long sub = site.Sql("INSERT INTO ShopClass (ClassName,Sort,ParentID) VALUES ('台灯',1,@p0)", top);
+            // a catalogue that already holds the product numbers No1000 to No9998
+            site.Sql("INSERT INTO ProdMain (ProdId,ProdName,IsShow) WITH RECURSIVE n(i) AS (SELECT 1000 UNION ALL SELECT i+1 FROM n WHERE i<9998) SELECT 'No'||i,'旧商品','0' FROM n");
             var b = site.Admin();
             var shop = site.Browser();
             b.Get("Admin/AddShop.aspx");
@@ -104,11 +106,14 @@ namespace galriLor.Tests
             Assert.Equal(120, thumb[16] * 16777216 + thumb[17] * 65536 + thumb[18] * 256 + thumb[19]);
             shop.Get("ProdShow.aspx?ProdId=" + listed.Groups[1].Value);
             Assert.Contains("src=\"/shop/UserLoad/Bimg/" + listed.Groups[2].Value + "\"", shop.Html);
+            site.Sql("DELETE FROM ProdMain WHERE ProdName='旧商品'");
 
             string prodNum = Regex.Match(b.Html, "上传的台灯</td>(?:(?!</tr>).)*EditShop.aspx\\?ProdNum=(\\d+)", RegexOptions.Singleline).Groups[1].Value;
             b.Get("Admin/EditShop.aspx?ProdNum=" + prodNum);
             Assert.Equal("上传的台灯", b.Value("ProdName"));
-            b.Submit("ConfirmButton", ("PriceList", "39"));
+            b.Submit("DropDownList1");
+            Assert.Contains("/shop/UserLoad/Simg/" + listed.Groups[2].Value, b.Html);
+            b.Submit("ConfirmButton", ("DropDownList2", sub), ("PriceList", "39"));
             shop.Get("ProdShow.aspx?ProdId=" + listed.Groups[1].Value);
             Assert.Equal("39", shop.Text("PriceList"));
             Assert.Contains("src=\"/shop/UserLoad/Bimg/" + listed.Groups[2].Value + "\"", shop.Html);

@@ -32,7 +32,8 @@ namespace galriLor.Admin
 		protected string ProdNum="0";
 		private void Page_Load(object sender, System.EventArgs e)
 		{
-			img.Visible=false;
+			if (!IsPostBack)
+				img.Visible=false;
 			img.Attributes.Add("onclick","return confirm('是否要删除图片？');");
 			img.ToolTip="点击删除图片";
 
@@ -207,7 +208,7 @@ namespace galriLor.Admin
 			//--主键商品编号列
 			string id="";
 			Random r=new	Random();
-			id="No"+r.Next(1000,9999).ToString();
+			id="No"+DateTime.Now.ToString("yyyyMMddHHmmss")+r.Next(1000,9999).ToString();
 			string name=Convert.ToString(ProdName.Value).Replace("'","''");
 			string model=Convert.ToString(Model.Value).Replace("'","''");
 			string disc=Convert.ToString(ProdDisc.Value).Replace("'","''");
