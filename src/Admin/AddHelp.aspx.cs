@@ -54,7 +54,6 @@ namespace galriLor.Admin
 
 		public void BindData()
 		{
-			// A missing or malformed file is swallowed here and leaves the grid empty.
 			try
 			{
 				DataSet ds=new DataSet();			
@@ -62,7 +61,10 @@ namespace galriLor.Admin
 				DataGrid1.DataSource=ds;
 				DataGrid1.DataBind();
 			}
-			catch{}
+			catch(Exception e)
+			{
+				throw new Exception("Error in xml "+e.ToString());
+			}
 			
 			
 		}
@@ -109,7 +111,11 @@ namespace galriLor.Admin
 					node.ParentNode.ChildNodes.Item(2).InnerText=Content.Value;
 				// The file is rewritten even when no node matched.
 				this.SaveDoc(doc);
-			}catch{}
+			}
+			catch(Exception e)
+			{
+				throw new Exception("Error in xml "+e.ToString());
+			}
 			
 		}
 		//数据表格单击时要处理的内容

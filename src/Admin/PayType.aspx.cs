@@ -62,8 +62,9 @@ namespace galriLor.Admin
 				DataGrid1.DataSource=ds;
 				DataGrid1.DataBind();
 			}
-			catch
+			catch(Exception e)
 			{
+				throw new Exception("Error in xml "+e.ToString());
 			}
 		}
 		//--绑定数据
@@ -114,8 +115,9 @@ namespace galriLor.Admin
 				}
 				SaveDoc(doc);
 			}
-			catch
+			catch(Exception e)
 			{
+				throw new Exception("Error in xml "+e.ToString());
 			}
 		}
 		//--添加
