@@ -90,7 +90,11 @@ namespace galriLor.Admin
 				Meno.Text=dr["AdminReMark"].ToString();
 				LblState.Text=GetState(dr["State"].ToString());
 				UserRate.Text=dr["UserRate"].ToString();
-				AllPriceText.Text=System.Convert.ToString(System.Convert.ToDecimal(lblTotal.Text)*System.Convert.ToDecimal(UserRate.Text)+System.Convert.ToDecimal(PayPrice.Text));
+				try
+				{
+					AllPriceText.Text=System.Convert.ToString(System.Convert.ToDecimal(lblTotal.Text)*System.Convert.ToDecimal(UserRate.Text)+System.Convert.ToDecimal(PayPrice.Text.Replace("￥","")));
+				}
+				catch{}
 			} 
 			dr.Close();
 			OrderNumText.Text=OrderNum;
