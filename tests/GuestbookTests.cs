@@ -17,13 +17,14 @@ namespace galriLor.Tests
             var b = site.Browser();
             b.Get("GBook.aspx");
             b.Follow("我要留言");
-            b.Submit("OkButton", ("Name", "张三"), ("Content", "第一行\n第二行"));
+            b.Submit("OkButton", ("Name", "张三<店主>"), ("Content", "第一行\n第二行"));
             Assert.Contains("*号为必填栏目", b.Html);
-            b.Submit("OkButton", ("Name", "张三"), ("Title", "发货很快"), ("Content", "第一行\n第二行"));
+            b.Submit("OkButton", ("Name", "张三<店主>"), ("Title", "发货很快"), ("Content", "第一行\n第二行"));
             Assert.EndsWith("/GBook.aspx", b.Url.AbsolutePath);
-            Assert.Contains("张三", b.Html);
+            Assert.Contains("张三&lt;店主&gt;", b.Html);
             b.Follow("发货很快");
             Assert.Equal("发货很快", b.Text("MyTitle"));
+            Assert.Equal("张三<店主>", b.Text("Name"));
             Assert.Contains("第一行<br>第二行", b.Html);
             Assert.DoesNotContain(">管理</a>", b.Html);
         }

@@ -59,15 +59,15 @@ namespace galriLor.UserControls
 			OleDbDataReader dr=obj.GetDataReader("SELECT * FROM GBook  WHERE ItemID="+this.ItemID+"");
 			if(dr.Read())
 			{
-				this.Name.Text=dr["Name"].ToString();
+				this.Name.Text=HttpUtility.HtmlEncode(dr["Name"].ToString());
 				this.MyTitle.Text=dr["Title"].ToString();
 				this.MyAddTime.Text=dr["AddTime"].ToString();
 				this.MyContent.Text=Tool.TextToHtml(dr["Content"].ToString());
 				this.MyReply.Text=Tool.TextToHtml(dr["Reply"].ToString());
 				this.MyReTime.Text=dr["ReTime"].ToString();
 				this.Face.Src=dr["Pic"].ToString();
-				this.email.Text="<a href=mailto:"+dr["email"].ToString()+"><img src=images/gbook/mail.gif width=16 height=16 border=0></a>";
-				this.HomePage.Text="<a href="+dr["HomePage"].ToString()+" target=_blank><img src=images/gbook/homepage.gif  alt=浏览我的主页 width=16 height=16 border=0></a>";
+				this.email.Text="<a href='mailto:"+HttpUtility.HtmlEncode(dr["email"].ToString())+"'><img src=images/gbook/mail.gif width=16 height=16 border=0></a>";
+				this.HomePage.Text="<a href='"+HttpUtility.HtmlEncode(dr["HomePage"].ToString())+"' target=_blank><img src=images/gbook/homepage.gif  alt=浏览我的主页 width=16 height=16 border=0></a>";
 			}
 			dr.Close();
 			
