@@ -53,12 +53,13 @@ namespace galriLor.Tests
             Assert.Contains("ItemID=" + id + "'>管理</a>", b.Html);
             b.Get("GBook.aspx?p=" + System.Text.RegularExpressions.Regex.Match(b.Html, "p=([^&]*)&ItemID=" + id + "'>管理").Groups[1].Value + "&ItemID=" + id);
             Assert.Equal("访客", b.Text("Name"));
-            b.Submit("OkButton", ("RePlay", "现货充足"));
+            b.Submit("OkButton", ("RePlay", "现货充足\n明天发货"));
             b.Follow("请问有货吗");
-            Assert.Equal("现货充足", b.Text("MyReply"));
+            Assert.Contains("现货充足<br>明天发货", b.Html);
 
             b.Get("GBook.aspx");
             b.Get("GBook.aspx?p=" + System.Text.RegularExpressions.Regex.Match(b.Html, "p=([^&]*)&ItemID=" + id + "'>管理").Groups[1].Value + "&ItemID=" + id);
+            Assert.Equal("现货充足\n明天发货", b.Text("RePlay"));
             b.Submit("DelButton");
             Assert.DoesNotContain("请问有货吗", b.Html);
         }

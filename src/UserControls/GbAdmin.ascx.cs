@@ -69,8 +69,8 @@ namespace galriLor.UserControls
 			{
 				Name.Text =HttpUtility.HtmlEncode(dr["Name"].ToString());
 				Title.Text =dr["Title"].ToString();
-				Content.Text =Tool.TextToHtml(dr["Content"].ToString());
-				RePlay.Text =Tool.TextToHtml(dr["Reply"].ToString());
+				Content.Text =dr["Content"].ToString();
+				RePlay.Text =dr["Reply"].ToString();
 				Face.Src=dr["Pic"].ToString();
 				email.Text =HttpUtility.HtmlEncode(dr["email"].ToString());
 				qq.Text =HttpUtility.HtmlEncode(dr["qq"].ToString());
