@@ -149,7 +149,11 @@ namespace galriLor.Tests
         [Fact]
         public void ProfileIsEdited()
         {
-            var b = site.LoggedIn("profileuser");
+            long id = site.Member("profileuser");
+            site.Sql("UPDATE UserMain SET Sex='女' WHERE id=@p0", id);
+            var b = site.Browser();
+            b.Get("Login.aspx");
+            b.Submit("LoginLinkButton", ("UserIdText", "profileuser"), ("Pwd", "pw123"));
             b.Get("User.aspx");
             Assert.Contains("欢迎您，会员甲！请从上面的菜单选择", b.Html);
             b.Get("User.aspx?p=UserEdit1");
@@ -158,6 +162,9 @@ namespace galriLor.Tests
             b.Get("User.aspx?p=UserEdit1");
             Assert.Equal("杭州", b.Value("City"));
             Assert.Equal("北京路1号", b.Value("Address"));
+            var admin = site.Admin();
+            admin.Get("Admin/UserAdminMore.aspx?id=" + id);
+            Assert.Equal("女", admin.Text("Sex"));
         }
 
         [Fact]

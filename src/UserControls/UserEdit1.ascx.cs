@@ -87,6 +87,7 @@ namespace galriLor.UserControls
 				this.City.Value=dr["City"].ToString();
 				this.Birthday.Value=dr["Birthday"].ToString();
 				this.ReMark.Value=dr["ReMark"].ToString();
+				this.ViewState["Sex"]=dr["Sex"].ToString();	//表单里没有性别，保存时照原样写回
 
 			}
 			dr.Close();
@@ -94,7 +95,7 @@ namespace galriLor.UserControls
 
 		private void Button1_ServerClick(object sender, System.EventArgs e)
 		{
-			string Sex="男";
+			string Sex=SqlSafe(Convert.ToString(this.ViewState["Sex"]));
 			
 			string strSql="UPDATE UserMain "
 				+"SET UserName='"+SqlSafe(this.UserName.Value)+"',"
