@@ -197,6 +197,12 @@ namespace galriLor.Tests
             Assert.Equal("20", b.Text("ctl01_Price"));
             Assert.Equal("25.5", b.Text("lblTotal"));
             Assert.Equal("32.95", b.Text("AllPriceText"));
+
+            // a pay price stored with the currency sign, as the order list reads it
+            site.Sql("INSERT INTO OrderList (OrderNum,UserId,OrderTime,PayType,PayPrice,RecName,UserRate) VALUES ('77770002','orderuser','2026-05-02 09:00:00','货到付款','￥6','收货人乙','1')");
+            site.Sql("INSERT INTO OrderDetail (OrderNum,UserId,ProdId,OrderTime,BuyPrice,ShopSum) VALUES ('77770002','orderuser','PA','2026-05-02 09:00:00',10,1)");
+            b.Get("User.aspx?p=MyOrder_detail&OrderNum=77770002");
+            Assert.Equal("16", b.Text("AllPriceText"));
         }
     }
 }

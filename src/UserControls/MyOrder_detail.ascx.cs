@@ -89,7 +89,11 @@ namespace galriLor.UserControls
 				PayPrice.Text=dr["PayPrice"].ToString();
 				lblPayPrice.Text=dr["PayPrice"].ToString();
 				UserRate.Text=dr["UserRate"].ToString();
-				AllPriceText.Text=Convert.ToString(Convert.ToDecimal(lblTotal.Text)*Convert.ToDecimal(UserRate.Text)+Convert.ToDecimal(PayPrice.Text));
+				try
+				{
+					AllPriceText.Text=Convert.ToString(Convert.ToDecimal(lblTotal.Text)*Convert.ToDecimal(UserRate.Text)+Convert.ToDecimal(PayPrice.Text.Replace("￥","")));
+				}
+				catch{}
 			}
 			dr.Close();
 			OrderNumText.Text=OrderNum;
