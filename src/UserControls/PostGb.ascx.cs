@@ -73,7 +73,7 @@ namespace galriLor.UserControls
 				string sqlstr="INSERT INTO GBook (Title,Content,Name,email,AddTime,ip,IsRe,Sex,qq,HomePage,FromWhere,Pic)" +
 					       " VALUES ('"+SqlSafe(Tool.HtmlToText(Title.Text.Trim()))+"','"+SqlSafe(Tool.HtmlToText(Content.Text))+"','"+SqlSafe(Name.Text)+
 					       "','"+SqlSafe(Email.Text)+"','"+DateTime.Now+"','"+SqlSafe(this.Page.Request.UserHostAddress)+"',1,'"
-					       +SqlSafe(Sex.Value)+"','"+SqlSafe(qq.Value)+"','"+SqlSafe(HomePage.Value)+"','"+SqlSafe(FromWhere.Value)+"','"+SqlSafe(Face.Src)+"')";
+					       +SqlSafe(Sex.Value)+"','"+SqlSafe(qq.Value)+"','"+SqlSafe(HomePage.Value)+"','"+SqlSafe(FromWhere.Value)+"','"+SqlSafe(selectFace.Value)+"')";
 				obj.SqlFunction(sqlstr);
 				Response.Redirect("GBook.aspx");
 			}
